@@ -63,25 +63,4 @@ namespace SolbeVel
             discountCluster = 0;
         }
     }
-
-    /// <summary>
-    /// Reply record for one upload; outErrorNumber starts at 0 and outErrorMessage starts empty.
-    /// </summary>
-    public class TitleOutput
-    {
-        public string outIdentificationNumber { get; set; }
-        public string outIdentificationType { get; set; }
-        public string outReferenceNumberHeader { get; set; }
-        public int outErrorNumber { get; set; }
-        public string outErrorMessage { get; set; }
-
-        public TitleOutput()
-        {
-            outIdentificationNumber = "";
-            outIdentificationType = "";
-            outReferenceNumberHeader = "";
-            outErrorNumber = 0;
-            outErrorMessage = "";
-        }
-    }
 }
