@@ -14,8 +14,10 @@ namespace SolbeVel.StrongTypesNS {
     /// </summary>
     public abstract class TypedDataTable<TRow> : DataTable where TRow : TypedDataRow {
         protected TypedDataTable(string tableName) : base(tableName) {
-            foreach (PropertyInfo column in typeof(TRow).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                Columns.Add(column.Name, column.PropertyType).DefaultValue = column.PropertyType == typeof(string) ? "" : Activator.CreateInstance(column.PropertyType);
+            foreach (PropertyInfo column in typeof(TRow).GetProperties()) {
+                if (column.DeclaringType.IsSubclassOf(typeof(TypedDataRow)))
+                    Columns.Add(column.Name, column.PropertyType).DefaultValue = column.PropertyType == typeof(string) ? "" : Activator.CreateInstance(column.PropertyType);
+            }
         }
 
         protected override Type GetRowType() {
@@ -93,17 +95,11 @@ namespace SolbeVel.StrongTypesNS {
 
     #region Auftrag
 
-    public class orderPositionDataTable : TypedDataTable<orderPositionRow> {
-        public orderPositionDataTable() : base("orderPosition") {
-        }
-
-        public orderPositionRow NeworderPositionRow() {
-            return (orderPositionRow)NewRow();
-        }
-    }
-
-    public class orderPositionRow : TypedDataRow {
-        internal orderPositionRow(DataRowBuilder builder) : base(builder) {
+    /// <summary>
+    /// The columns that an order position and a booked position share.
+    /// </summary>
+    public abstract class positionRow : TypedDataRow {
+        protected positionRow(DataRowBuilder builder) : base(builder) {
         }
 
         public int lineNumber { get { return Get<int>(); } set { Set(value); } }
@@ -115,6 +111,29 @@ namespace SolbeVel.StrongTypesNS {
         public string orderType { get { return Get<string>(); } set { Set(value); } }
         public string partyAttribute { get { return Get<string>(); } set { Set(value); } }
         public string salesmanCode { get { return Get<string>(); } set { Set(value); } }
+        public string positionText01 { get { return Get<string>(); } set { Set(value); } }
+        public string positionText02 { get { return Get<string>(); } set { Set(value); } }
+        public string positionText03 { get { return Get<string>(); } set { Set(value); } }
+        public string licenseKeyList { get { return Get<string>(); } set { Set(value); } }
+        public string subscriptionID { get { return Get<string>(); } set { Set(value); } }
+        public string positionText04 { get { return Get<string>(); } set { Set(value); } }
+        public string positionText05 { get { return Get<string>(); } set { Set(value); } }
+        public string positionText06 { get { return Get<string>(); } set { Set(value); } }
+    }
+
+    public class orderPositionDataTable : TypedDataTable<orderPositionRow> {
+        public orderPositionDataTable() : base("orderPosition") {
+        }
+
+        public orderPositionRow NeworderPositionRow() {
+            return (orderPositionRow)NewRow();
+        }
+    }
+
+    public class orderPositionRow : positionRow {
+        internal orderPositionRow(DataRowBuilder builder) : base(builder) {
+        }
+
         public int cexNumber { get { return Get<int>(); } set { Set(value); } }
         public string orderNumber { get { return Get<string>(); } set { Set(value); } }
         public int positionType { get { return Get<int>(); } set { Set(value); } }
@@ -125,14 +144,6 @@ namespace SolbeVel.StrongTypesNS {
         public decimal DiscountValue { get { return Get<decimal>(); } set { Set(value); } }
         public decimal ImportTaxRate { get { return Get<decimal>(); } set { Set(value); } }
         public decimal ImportTaxVal { get { return Get<decimal>(); } set { Set(value); } }
-        public string positionText01 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText02 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText03 { get { return Get<string>(); } set { Set(value); } }
-        public string licenseKeyList { get { return Get<string>(); } set { Set(value); } }
-        public string subscriptionID { get { return Get<string>(); } set { Set(value); } }
-        public string positionText04 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText05 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText06 { get { return Get<string>(); } set { Set(value); } }
     }
 
     public class outPositionDataTable : TypedDataTable<outPositionRow> {
@@ -140,19 +151,10 @@ namespace SolbeVel.StrongTypesNS {
         }
     }
 
-    public class outPositionRow : TypedDataRow {
+    public class outPositionRow : positionRow {
         internal outPositionRow(DataRowBuilder builder) : base(builder) {
         }
 
-        public int lineNumber { get { return Get<int>(); } set { Set(value); } }
-        public string itemNumber { get { return Get<string>(); } set { Set(value); } }
-        public string itemType { get { return Get<string>(); } set { Set(value); } }
-        public int requestedAmount { get { return Get<int>(); } set { Set(value); } }
-        public string refernceNumberPosition { get { return Get<string>(); } set { Set(value); } }
-        public string identificationPlaceOfDelivery { get { return Get<string>(); } set { Set(value); } }
-        public string orderType { get { return Get<string>(); } set { Set(value); } }
-        public string partyAttribute { get { return Get<string>(); } set { Set(value); } }
-        public string salesmanCode { get { return Get<string>(); } set { Set(value); } }
         public int position { get { return Get<int>(); } set { Set(value); } }
         public int subPosition { get { return Get<int>(); } set { Set(value); } }
         public int orderAmount { get { return Get<int>(); } set { Set(value); } }
@@ -162,14 +164,6 @@ namespace SolbeVel.StrongTypesNS {
         public string messageDscription { get { return Get<string>(); } set { Set(value); } }
         public int errorNumber { get { return Get<int>(); } set { Set(value); } }
         public string errorMessage { get { return Get<string>(); } set { Set(value); } }
-        public string positionText01 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText02 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText03 { get { return Get<string>(); } set { Set(value); } }
-        public string licenseKeyList { get { return Get<string>(); } set { Set(value); } }
-        public string subscriptionID { get { return Get<string>(); } set { Set(value); } }
-        public string positionText04 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText05 { get { return Get<string>(); } set { Set(value); } }
-        public string positionText06 { get { return Get<string>(); } set { Set(value); } }
     }
 
     #endregion
