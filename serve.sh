@@ -3,7 +3,6 @@
 # 127.0.0.1:8080 passing requests to it. Ctrl-C, or a TERM to this script, ends both.
 cd "$(dirname "$0")"
 ROOT="$(pwd)"
-export MONO_IOMAP=all
 fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=tcp:127.0.0.1:9000 &
 FASTCGI=$!
 nginx -p "$ROOT/" -c host/nginx.conf &
