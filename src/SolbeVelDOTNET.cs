@@ -27,31 +27,25 @@ namespace SolbeVel {
 
         [WebMethod]
         public OrderOutput SendOrder(OrderInput headerData) {
-            OrderOutput overAllOutput;
-            overAllOutput = ProgressUtils.SendOrder(headerData);
-            return overAllOutput;
+            return ProgressUtils.SendOrder(headerData);
         }
 
         [WebMethod]
         public List<IdentificationTypeOutput> GetIdentificationType() {
-            var LOutputPara = ProgressUtils.SerGetIdentificationType();
-            return LOutputPara;
+            return ProgressUtils.SerGetIdentificationType();
         }
 
         [WebMethod]
         public List<ItemTypeOutput> GetItemType() {
-            var LOutputPara = ProgressUtils.SerGetItemType();
-            return LOutputPara;
+            return ProgressUtils.SerGetItemType();
         }
         [WebMethod]
         public TitleOutput SendTitle(TitleInput headerData) {
-            var OverAllOutput = ProgressUtils.SendTitle(headerData);
-            return OverAllOutput;
+            return ProgressUtils.SendTitle(headerData);
         }
         [WebMethod]
         public SendStockOutput SendStock(SendStockInput stockInput) {
-            var OverAllOutput = ProgressUtils.SendStock(stockInput);
-            return OverAllOutput;
+            return ProgressUtils.SendStock(stockInput);
         }
         #endregion
 
