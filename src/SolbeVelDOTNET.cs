@@ -122,7 +122,7 @@ namespace SolbeVel {
         static internal OrderOutput SendOrder(OrderInput orderInputData) {
             OrderOutput overAllOutput = new OrderOutput();
             StrongTypesNS.outPositionDataTable outOrderPositionAdditionalData = null;
-            StrongTypesNS.orderPositionDataTable inOrderHeader = new StrongTypesNS.orderPositionDataTable();
+            StrongTypesNS.orderPositionDataTable inOrderPositions = new StrongTypesNS.orderPositionDataTable();
             string outIdentificationNumber = "";
             string outIdentificationType = "";
             string outReferenceNumber = "";
@@ -132,7 +132,7 @@ namespace SolbeVel {
             string outOrderNumber = "";
             StrongTypesNS.orderPositionRow inLine;
             foreach (var item in orderInputData.positionData) {
-                inLine = inOrderHeader.NeworderPositionRow();
+                inLine = inOrderPositions.NeworderPositionRow();
                 inLine.lineNumber = item.LineNumber;
                 inLine.itemNumber = item.ItemNumber;
                 inLine.itemType = item.ItemType;
@@ -160,7 +160,7 @@ namespace SolbeVel {
                 inLine.positionText04 = item.PositionText04;
                 inLine.positionText05 = item.PositionText05;
                 inLine.positionText06 = item.PositionText06;
-                inOrderHeader.Rows.Add(inLine);
+                inOrderPositions.Rows.Add(inLine);
             }
             using (var wawiblc = ProgressUtils.AppServerConnect()) {
                 wawiblc.SerNewOrdHdr(orderInputData.IdentificationNumber, orderInputData.IdentificationType, orderInputData.ReferenceNumber, orderInputData.ModeOfDispatch,
@@ -176,7 +176,7 @@ namespace SolbeVel {
                     orderInputData.Contact, orderInputData.ContactNumber, orderInputData.ContactType, orderInputData.ContactLastname, orderInputData.ContactFirstname,
                     orderInputData.ContactSex, orderInputData.ContactTitle1, orderInputData.ContactTitle2, orderInputData.DeliveryComment, orderInputData.HeaderText01,
                     orderInputData.HeaderText02, orderInputData.HeaderText03, orderInputData.HeaderText04, orderInputData.HeaderText05, orderInputData.HeaderText06,
-                    inOrderHeader, ref outIdentificationNumber, ref outIdentificationType, ref outReferenceNumber, ref outModeOfDispatch, ref outErrorNumber, ref outErrorMessage, ref outOrderNumber, ref outOrderPositionAdditionalData);
+                    inOrderPositions, ref outIdentificationNumber, ref outIdentificationType, ref outReferenceNumber, ref outModeOfDispatch, ref outErrorNumber, ref outErrorMessage, ref outOrderNumber, ref outOrderPositionAdditionalData);
                 overAllOutput.IdentificationNumber = outIdentificationNumber;
                 overAllOutput.IdentificationType = outIdentificationType;
                 overAllOutput.ReferenceNumber = outReferenceNumber;
