@@ -130,9 +130,8 @@ namespace SolbeVel {
             int outErrorNumber = -1;
             string outErrorMessage = "";
             string outOrderNumber = "";
-            StrongTypesNS.orderPositionRow inLine;
             foreach (var item in orderInputData.positionData) {
-                inLine = inOrderPositions.NeworderPositionRow();
+                StrongTypesNS.orderPositionRow inLine = inOrderPositions.NeworderPositionRow();
                 inLine.lineNumber = item.LineNumber;
                 inLine.itemNumber = item.ItemNumber;
                 inLine.itemType = item.ItemType;
