@@ -63,7 +63,7 @@ namespace SolbeVel {
         static public BlcWaWi AppServerConnect() {
             string aConnStr = ConfigurationManager.AppSettings["ProgressConnectionString"].ToString();
             if (aConnStr != null) {
-                Connection aCon = new Progress.Open4GL.Proxy.Connection(aConnStr, "", "", "");
+                Connection aCon = new Connection(aConnStr, "", "", "");
                 if (ConfigurationManager.AppSettings["MaxPort"] != null)
                     aCon.NsClientMaxPort = Convert.ToInt32(ConfigurationManager.AppSettings["MaxPort"]);
                 else
